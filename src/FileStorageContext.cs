@@ -1,0 +1,15 @@
+using EVSANO.FileStorage.Database.Entities;
+using Microsoft.EntityFrameworkCore;
+
+namespace EVSANO.FileStorage.Database
+{
+    public class FileStorageContext : DbContext
+    {
+        public FileStorageContext(DbContextOptions<FileStorageContext> options)
+            : base(options)
+        {
+        }
+
+        public DbSet<U1File> Files { get; set; }
+    }
+}
