@@ -10,6 +10,6 @@ namespace EVSANO.FileStorage.Database
         {
         }
 
-        public DbSet<U1File> Files { get; set; }
+        public DbSet<File> Files { get; set; }
     }
 }

@@ -18,7 +18,7 @@ namespace EVSANO.FileStorage.Database.Impl
 
         public async Task<FileModel> CreateAsync(FileDataModel model)
         {
-            U1File file = new U1File
+            File file = new File
             {
                 FileName = model.FileName,
                 Bytes = model.Bytes
@@ -26,7 +26,7 @@ namespace EVSANO.FileStorage.Database.Impl
 
             // Id is read from the entity after this call, so it must be assigned before or during
             // the store's create.
-            await _dataStore.CreateAsync<U1File>(file);
+            await _dataStore.CreateAsync<File>(file);
 
             return new FileModel
             {
@@ -58,8 +58,8 @@ namespace EVSANO.FileStorage.Database.Impl
             string? authorId = null, 
             string? roleId = null)
         {
-            U1File? foundItem =
-                await _dataStore.GetAsync<U1File, System.Guid>(id);
+            File? foundItem =
+                await _dataStore.GetAsync<File, System.Guid>(id);
 
             if (foundItem != null)
             {
@@ -68,7 +68,7 @@ namespace EVSANO.FileStorage.Database.Impl
                 // Local time, not UTC; GetCreationTime compares this against CreationTime, so both
                 // must use the same clock for the later one to win.
                 foundItem.ChangedTime = System.DateTime.Now;
-                await _dataStore.UpdateAsync<U1File>(foundItem);
+                await _dataStore.UpdateAsync<File>(foundItem);
 
                 return new FileModel
                 {
@@ -85,20 +85,20 @@ namespace EVSANO.FileStorage.Database.Impl
 
         public async Task DeleteAsync(System.Guid id, string? authorId = null, string? roleId = null)
         {
-            U1File? foundItem =
-                await _dataStore.GetAsync<U1File, System.Guid>(id);
+            File? foundItem =
+                await _dataStore.GetAsync<File, System.Guid>(id);
 
             if (foundItem != null)
             {
                 // Deleting an unknown id does nothing and does not fail.
-                await _dataStore.DeleteAsync<U1File>(foundItem);
+                await _dataStore.DeleteAsync<File>(foundItem);
             }
         }
 
         public async Task<FileDataModel?> FindByIdAsync(System.Guid id, string? authorId = null, string? roleId = null)
         {
-            U1File? foundItem =
-                await _dataStore.GetAsync<U1File, System.Guid>(id);
+            File? foundItem =
+                await _dataStore.GetAsync<File, System.Guid>(id);
 
             if (foundItem != null)
             {
@@ -113,7 +113,7 @@ namespace EVSANO.FileStorage.Database.Impl
             return null;
         }
 
-        private System.DateTime GetCreationTime(U1File file)
+        private System.DateTime GetCreationTime(File file)
         {
             // Reports whichever of CreationTime and ChangedTime is later, so an updated file shows
             // its last change time and an untouched one its creation time.

@@ -5,7 +5,7 @@ namespace EVSANO.FileStorage.Database.Entities
     /// <summary>
     /// CreationTime and ChangedTime come from BaseEntity, not this class.
     /// </summary>
-    public class U1File : BaseEntity<System.Guid>
+    public class File : BaseEntity<System.Guid>
     {
         public virtual System.Guid Id { get; set; }
 
